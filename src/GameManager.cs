@@ -49,9 +49,7 @@ public class GameManager : MonoBehaviour
         kabe.transform.position = new Vector3(-6, -1, 0);
         moved = 1;
       }
-      // If both arrows are held in one frame, the right shift runs and then the left shift
-      // overrides the fixed positions.
-      if (Input.GetKey(KeyCode.LeftArrow))
+      else if (Input.GetKey(KeyCode.LeftArrow))
       {
         ground1.transform.position += new Vector3(3, 0, 0);
         ground2.transform.position += new Vector3(-3, 0, 0);

@@ -57,6 +57,12 @@ public class JobTests
     Assert.Equal(left, Places(manager));
     Scenes.Frame("");
     Assert.False(manager.waku.activeSelf);
+    Scenes.Load("stage1");
+    manager = GameObject.Find("GameManager").GetComponent<GameManager>();
+    Scenes.Frame("space");
+    Scenes.Frame("space rightarrow leftarrow");
+    var right = new[] { new Vector3(-3, -0.5f, 0), new Vector3(3, -3, 0), new Vector3(-6, -1, 0), new Vector3(1, -2, 0), new Vector3(-3, 0, 0), new Vector3(-6, -1, 0) };
+    Assert.Equal(right, Places(manager));
   }
 
   [Fact]

@@ -167,7 +167,7 @@ namespace UnityEngine
   /// </summary>
   public static class Engine
   {
-    public const float fixedStep = 0.02f;
+    internal const float fixedStep = 0.02f;
     public static readonly List<GameObject> objects = new();
     static readonly HashSet<MonoBehaviour> started = new();
     static readonly HashSet<(Collider2D body, Collider2D other)> contacts = new();

@@ -60,7 +60,9 @@ public static class Scenes
     controller.mainCamera = camera;
     player.AddComponent<Goal>().stage = "clear";
     player.AddComponent<Change>();
-    Make("NoLiteTile1", 1.5f, 0).AddComponent<Collider2D>().isTrigger = true;
+    var tile = Make("NoLiteTile1", 1.5f, 0);
+    tile.AddComponent<Collider2D>().isTrigger = true;
+    tile.AddComponent<SpriteRenderer>();
     Make("NoLiteTile2", 1.5f, 1);
     Make("NoLiteTile3", 1.5f, 2);
     Make("Spike1", 2.5f, 1);
@@ -105,9 +107,11 @@ public static class Scenes
     return scene;
   }
 
+  public static bool Shown(GameObject o) => o.activeSelf && o.GetComponent<SpriteRenderer>()?.enabled != false;
+
   public static string State(GameObject o)
   {
-    var state = $"{o.name} {(o.activeSelf ? "on" : "off")} {o.transform.position}";
+    var state = $"{o.name} {(Shown(o) ? "on" : "off")} {o.transform.position}";
     if (o.GetComponent<Rigidbody2D>() is Rigidbody2D body)
       state += $" scale.x {o.transform.localScale.x} velocity {body.velocity}"
         + string.Concat(o.GetComponent<Animator>().parameters.Select(p => $" {p.Key}={p.Value}"));

@@ -40,7 +40,8 @@ public class Change : MonoBehaviour
   {
     if (collision.gameObject.name == "NoLiteTile1")
     {
-      NoLiteTile1.SetActive(false);
+      // Only its sprite hides: hiding the object would take its trigger, and leave it at once.
+      NoLiteTile1.GetComponent<SpriteRenderer>().enabled = false;
       NoLiteTile2.SetActive(false);
       NoLiteTile3.SetActive(false);
       Spike1.SetActive(false);
@@ -51,7 +52,7 @@ public class Change : MonoBehaviour
   {
     if (collision.gameObject.name == "NoLiteTile1")
     {
-      NoLiteTile1.SetActive(true);
+      NoLiteTile1.GetComponent<SpriteRenderer>().enabled = true;
       NoLiteTile2.SetActive(true);
       NoLiteTile3.SetActive(true);
       Spike1.SetActive(true);

@@ -53,9 +53,9 @@ public class PlayerController : MonoBehaviour
 
 			//状態を切り替え
 			Vector2 temp = transform.localScale;
-			// dir is -1, 0 or 1 from raw input and only nonzero here, so the sprite is mirrored
-			// without being scaled to zero.
-			temp.x = dir;
+			// dir is fractional from a stick and only nonzero here, so its sign alone mirrors the
+			// sprite, never scaling it down or to zero.
+			temp.x = dir > 0 ? 1 : -1;
 			transform.localScale = temp;
 
 

@@ -87,9 +87,9 @@ public class JobTests
     Scenes.Load("tutorial");
     var tiles = new[] { "NoLiteTile1", "NoLiteTile2", "NoLiteTile3", "Spike1" }.Select(GameObject.Find).ToArray();
     Frames(10, "rightarrow");
-    Assert.All(tiles, tile => Assert.False(tile.activeSelf));
+    Assert.All(tiles, tile => Assert.False(Scenes.Shown(tile)));
     Frames(25, "rightarrow");
-    Assert.All(tiles, tile => Assert.True(tile.activeSelf));
+    Assert.All(tiles, tile => Assert.True(Scenes.Shown(tile)));
   }
 
   [Fact]

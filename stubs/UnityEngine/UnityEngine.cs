@@ -79,7 +79,12 @@ namespace UnityEngine
     public static GameObject Find(string name) =>
       Engine.objects.FirstOrDefault(o => o.activeSelf && (name[0] == '/' ? o.path : o.name) == name);
 
-    public void SetActive(bool value) => activeSelf = value;
+    /// <summary>Hiding an object parts the triggers on it at once, as its colliders go.</summary>
+    public void SetActive(bool value)
+    {
+      activeSelf = value;
+      if (!value) Engine.Part(this);
+    }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     public T AddComponent<T>() where T : Component, new()
@@ -108,6 +113,11 @@ namespace UnityEngine
     /// <summary>A child by name, hidden or not.</summary>
     public Transform Find(string name) =>
       Engine.objects.FirstOrDefault(o => o.transform.parent == this && o.name == name)?.transform;
+  }
+
+  public class SpriteRenderer : Component
+  {
+    public bool enabled = true;
   }
 
   public class Camera : Component
@@ -202,17 +212,20 @@ namespace UnityEngine
       if (Input.GetKeyDown("return")) UI.Button.selected?.onClick();
     }
 
-    /// <summary>
-    /// A body's behaviours hear when its box starts overlapping an active collider, and when a
-    /// trigger's box parts from it, hidden or not.
-    /// </summary>
-    static void Touch()
+    /// <summary>A body's behaviours hear when a trigger's box parts from it, or its object hides.</summary>
+    internal static void Part(GameObject hidden = null)
     {
-      foreach (var (body, other) in contacts.Where(c => !c.body.Overlaps(c.other.transform.position, c.other.size)).ToList())
+      foreach (var (body, other) in contacts.Where(c => c.other.gameObject == hidden || !c.body.Overlaps(c.other.transform.position, c.other.size)).ToList())
       {
         contacts.Remove((body, other));
         if (other.isTrigger) Send(body.gameObject.components.OfType<MonoBehaviour>(), "OnTriggerExit2D", other);
       }
+    }
+
+    /// <summary>A body's behaviours hear when its box starts overlapping an active collider.</summary>
+    static void Touch()
+    {
+      Part();
       foreach (var body in Active<Rigidbody2D>().Select(r => r.GetComponent<Collider2D>()).ToList())
         foreach (var other in Active<Collider2D>().Where(o => o != body && o.Overlaps(body.transform.position, body.size)).ToList())
           if (contacts.Add((body, other)))

@@ -39,7 +39,7 @@ public class GetClick: MonoBehaviour
 				}
         if (tappedObj.tag == "chi")
 				{
-					tappedObj.SetActive(tappedObj.activeSelf ? false : true);
+					tappedObj.SetActive(!tappedObj.activeSelf);
 				}
 			}
     }

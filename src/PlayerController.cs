@@ -35,8 +35,8 @@ public class PlayerController : MonoBehaviour
 		float velocityY = GetComponent<Rigidbody2D>().velocity.y;
 		// The ±0.1 dead zone keeps tiny vertical jitter on the ground from playing the jump or
 		// fall animation.
-		bool isJumping = velocityY > 0.1f ? true:false;
-		bool isFalling = velocityY < -0.1f ? true: false;
+		bool isJumping = velocityY > 0.1f;
+		bool isFalling = velocityY < -0.1f;
         anim.SetBool("isJumping", isJumping);
         anim.SetBool("isFalling", isFalling);
 	}
@@ -64,7 +64,7 @@ public class PlayerController : MonoBehaviour
 
 			//画面に追従
 
-			if (transform.position.x > mainCamera.transform.position.x + -1)
+			if (transform.position.x > mainCamera.transform.position.x - 1)
 			{
 				Vector3 mPosition = mainCamera.transform.position;
 				mPosition.x = transform.position.x;

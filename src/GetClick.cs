@@ -25,11 +25,11 @@ public class GetClick: MonoBehaviour
       Vector2 tapPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
       // Only the topmost collider at the point is used; clicks on empty space give null and do
       // nothing.
-      Collider2D collition2d = Physics2D.OverlapPoint(tapPoint);
+      Collider2D collider2d = Physics2D.OverlapPoint(tapPoint);
       // ヒットしたオブジェクトがあれば実行
-      if (collition2d)
+      if (collider2d)
       {
-				GameObject tappedObj = collition2d.transform.gameObject;
+				GameObject tappedObj = collider2d.transform.gameObject;
 				//ヒットしたオブジェクトの表示を切り替える
 				if (tappedObj.tag == "pa")
 				{

@@ -52,11 +52,11 @@ public class PlayerController : MonoBehaviour
 			rigidbody2D.velocity = new Vector2(dir * speed, rigidbody2D.velocity.y);
 
 			//状態を切り替え
-			Vector2 temp = transform.localScale;
+			Vector2 scale = transform.localScale;
 			// dir is fractional from a stick and only nonzero here, so its sign alone mirrors the
 			// sprite, never scaling it down or to zero.
-			temp.x = dir > 0 ? 1 : -1;
-			transform.localScale = temp;
+			scale.x = dir > 0 ? 1 : -1;
+			transform.localScale = scale;
 
 
 			// アニメーション
